@@ -1,0 +1,51 @@
+using UnityEngine;
+
+public class moregamesBtn : MonoBehaviour {
+	GameObject count;
+	GUIText countext;
+	GUITexture notification;
+	void Start(){
+		string newGames = PlayerPrefs.GetString("newgamename");
+		// IndexOf matches substrings, so a name contained in a stored entry counts as already
+		// seen.
+		if (PlayerPrefs.GetString("oldgames").IndexOf(LoadXML.newgamename) < 0 && newGames.IndexOf(LoadXML.newgamename)<0) {
+			PlayerPrefs.SetString("newgamename", newGames +"_" +LoadXML.newgamename);	
+		}
+		else{
+			Debug.Log("Unity no new game..");
+		}
+		newGames = PlayerPrefs.GetString ("newgamename");
+		// The badge depends on the number of '_'-separated parts. "somegame_x" has 2 parts and
+		// uses m1, and 6 or more parts use m5.
+		string[] friends = newGames.Split('_');
+		Debug.Log("Unity all new games"+friends.Length);
+		count = GameObject.Find("countTxt");
+
+		if(friends.Length > 1){
+			if(friends.Length == 1){
+				transform.guiTexture.texture = (Resources.Load("m") as Texture2D);
+			}else if(friends.Length == 2){
+				transform.guiTexture.texture = (Resources.Load("m1") as Texture2D);
+			}else if(friends.Length == 3){
+				transform.guiTexture.texture = (Resources.Load("m2") as Texture2D);
+			}else if(friends.Length == 4){
+				transform.guiTexture.texture = (Resources.Load("m3") as Texture2D);
+			}else if(friends.Length == 5){
+				transform.guiTexture.texture = (Resources.Load("m4") as Texture2D);
+			}else if(friends.Length >= 6){
+				transform.guiTexture.texture = (Resources.Load("m5") as Texture2D);
+			}
+		}else{
+			transform.guiTexture.texture = (Resources.Load("m") as Texture2D);
+		}
+		
+	}
+	void OnMouseDown(){
+		// Moves the pending names into oldgames, then resets the list and the badge.
+		PlayerPrefs.SetString("oldgames",PlayerPrefs.GetString("oldgames")+"_"+PlayerPrefs.GetString("newgamename"));
+		transform.guiTexture.texture = (Resources.Load("m")as Texture2D);
+		PlayerPrefs.SetString("newgamename","newgms");
+		print("more games clicked..");
+		gameConfigs.moreGames();
+	}
+}
