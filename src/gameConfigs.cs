@@ -6,13 +6,13 @@ public class gameConfigs : MonoBehaviour {
 	public static bool haspublishpermissions = false;
 	public static gameConfigs mee;
 	static AndroidJavaObject pushwoosh;
-	public static bool rateClcikedOnce = false;
+	public static bool rateClickedOnce = false;
 	public static bool promoteClickOnce = false;
-	static bool mgClcikedOnce = false;
-	static bool FbClcikedOnce = false;
-	static bool buyProClcikedOnce = false;
-	static bool gamePromoClcikedOnce = false;
-	static bool gamePromoClcikedOnce2 = false;
+	static bool mgClickedOnce = false;
+	static bool FbClickedOnce = false;
+	static bool buyProClickedOnce = false;
+	static bool gamePromoClickedOnce = false;
+	static bool gamePromoClickedOnce2 = false;
 	int k;
 	string actionn = string.Empty;
     public static int adMobsCount = 0;
@@ -251,12 +251,12 @@ public class gameConfigs : MonoBehaviour {
 	/// Clears the click-once flags, except promoteClickOnce. It runs from OnDisable.
 	/// </summary>
 	public static void resetAll(){
-		rateClcikedOnce = false;
-		mgClcikedOnce = false;
-		FbClcikedOnce = false;
-		buyProClcikedOnce = false;
-		gamePromoClcikedOnce = false;
-		gamePromoClcikedOnce2 = false;
+		rateClickedOnce = false;
+		mgClickedOnce = false;
+		FbClickedOnce = false;
+		buyProClickedOnce = false;
+		gamePromoClickedOnce = false;
+		gamePromoClickedOnce2 = false;
 	}
 
 //****** Post on Facebook **********//
@@ -283,7 +283,7 @@ public class gameConfigs : MonoBehaviour {
 	}
 
 	public static void moreGames(){
-		if (!mgClcikedOnce) {
+		if (!mgClickedOnce) {
 			WebViewTest.mee.myStart();
 		}
 	}
@@ -292,20 +292,20 @@ public class gameConfigs : MonoBehaviour {
 	/// Opens the store page once until resetAll clears the flag.
 	/// </summary>
 	public static void rateUs(){
-		if (!rateClcikedOnce) {
+		if (!rateClickedOnce) {
 
 			Application.OpenURL("market://details?id=com.calvivia.CityRacer3D");
 			
-			rateClcikedOnce = true;
+			rateClickedOnce = true;
 		}
 	}
 
 	public static void buyPro(){
-		if (!buyProClcikedOnce) {
+		if (!buyProClickedOnce) {
 			
 			Application.OpenURL("market://details?id=com.calvivia.CityRacer3D");
 
-			buyProClcikedOnce = true;
+			buyProClickedOnce = true;
 		}
 	}
 
