@@ -230,7 +230,7 @@ public class gameConfigs : MonoBehaviour {
 		print(PlayerPrefs.GetString(gameEnum.car0) + " : enums bb 3  : " + PlayerPrefs.GetString(gameEnum.car1));
 	}
 
-	private void ResetAllPLayerPrefs(){
+	private void ResetAllPlayerPrefs(){
 	}
 
 	private void UnlockAllPlayerPrefs(){
@@ -336,7 +336,7 @@ public class gameConfigs : MonoBehaviour {
 	/// Shows an interstitial only after AdmobTimer seconds since the last AdMob display, and only
 	/// when the NoAds pref is not exactly "true".
 	/// </summary>
-	void showAbMobAd(){
+	void showAdMobAd(){
 		// adshowenAt starts at -120, so a first call right after launch passes whenever AdmobTimer
 		// is at most 120. If AdmobTimer is 60 and the last display was at 100, the next is allowed
 		// after 160.
@@ -462,7 +462,7 @@ public class gameConfigs : MonoBehaviour {
 			actionn = allActions [k];
 			Debug.Log ("unity Run Action****************" + actionn);
 			if (actionn == LoadXML.ACTION_Admob) {
-					showAbMobAd ();
+					showAdMobAd ();
 			} else if (actionn == LoadXML.ACTION_Chart) {
 					// Chartboost shows only once MenuPage.showedtimes exceeds 2 and the NoAds pref
 					// is not "true".
