@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class moregamesBtn : MonoBehaviour {
 	GameObject count;
-	GUIText countext;
+	GUIText countText;
 	GUITexture notification;
 	void Start(){
 		string newGames = PlayerPrefs.GetString("newgamename");
@@ -17,22 +17,22 @@ public class moregamesBtn : MonoBehaviour {
 		newGames = PlayerPrefs.GetString ("newgamename");
 		// The badge depends on the number of '_'-separated parts. "somegame_x" has 2 parts and
 		// uses m1, and 6 or more parts use m5.
-		string[] friends = newGames.Split('_');
-		Debug.Log("Unity all new games"+friends.Length);
+		string[] newGameParts = newGames.Split('_');
+		Debug.Log("Unity all new games"+newGameParts.Length);
 		count = GameObject.Find("countTxt");
 
-		if(friends.Length > 1){
-			if(friends.Length == 1){
+		if(newGameParts.Length > 1){
+			if(newGameParts.Length == 1){
 				transform.guiTexture.texture = (Resources.Load("m") as Texture2D);
-			}else if(friends.Length == 2){
+			}else if(newGameParts.Length == 2){
 				transform.guiTexture.texture = (Resources.Load("m1") as Texture2D);
-			}else if(friends.Length == 3){
+			}else if(newGameParts.Length == 3){
 				transform.guiTexture.texture = (Resources.Load("m2") as Texture2D);
-			}else if(friends.Length == 4){
+			}else if(newGameParts.Length == 4){
 				transform.guiTexture.texture = (Resources.Load("m3") as Texture2D);
-			}else if(friends.Length == 5){
+			}else if(newGameParts.Length == 5){
 				transform.guiTexture.texture = (Resources.Load("m4") as Texture2D);
-			}else if(friends.Length >= 6){
+			}else if(newGameParts.Length >= 6){
 				transform.guiTexture.texture = (Resources.Load("m5") as Texture2D);
 			}
 		}else{
