@@ -49,7 +49,7 @@ public class GameTests {
 		Assert.Equal(0, alpha("timuzlogo"));
 		UnityPlayer.Play(1);
 		Assert.Equal("Loading..", text.text);
-		Assert.Equal(-3 * 32, GameObject.Find("loading").transform.eulerAngles.z);
+		Assert.Equal(-3 / UnityPlayer.Step, GameObject.Find("loading").transform.eulerAngles.z);
 		UnityPlayer.Play(0.5f);
 		Assert.Equal("Loading...", text.text);
 		Assert.Equal(0, alpha("plystore"));
