@@ -14,7 +14,7 @@ public class gameConfigs : MonoBehaviour {
 	static bool gamePromoClickedOnce = false;
 	static bool gamePromoClickedOnce2 = false;
 	int k;
-	string actionn = string.Empty;
+	string action = string.Empty;
     public static int adMobsCount = 0;
     public static float adshowenAt = -120;
     public static float delaytoAdMobReq = 0;
@@ -397,7 +397,7 @@ public class gameConfigs : MonoBehaviour {
 		forRateCheck();
 	}
 
-	public void runActions(string actionn,int levelNo){
+	public void runActions(string action,int levelNo){
 
 		// Off mobile, no ads, prompts or analytics run for any page.
 		if (!LoadXML.ForMobile) {
@@ -408,18 +408,18 @@ public class gameConfigs : MonoBehaviour {
 
 						
 		
-		print ("Unittyy Running ADActions" + actionn);
+		print ("Unittyy Running ADActions" + action);
 	
 
 
-		if (actionn == LoadXML.MENU_page){
+		if (action == LoadXML.MENU_page){
 			loadActions(LoadXML.MENUfs);
 			FlurryAndroid.logEvent("Menu");
 			if (Analytics.Instance) {
 				Analytics.gua.sendEventHit ("pages", "Menu", null, -1);
 			}
 		}
-		else if (actionn == LoadXML.INGAME_page) {
+		else if (action == LoadXML.INGAME_page) {
 			// An interstitial is requested only when none is ready. The InGame analytics events
 			// are sent only on that path.
 			if (!AdMobAndroid.isInterstitalReady()) {
@@ -432,14 +432,14 @@ public class gameConfigs : MonoBehaviour {
 			}
 			loadActions(LoadXML.INGAMEfs);
 		}
-		else if (actionn == LoadXML.LEVELCOMPLETE_page) {
+		else if (action == LoadXML.LEVELCOMPLETE_page) {
 			loadActions(LoadXML.LEVELCOMPLETEfs);	
 			FlurryAndroid.logEvent("LevelComplete " + levelNo);
 			if (Analytics.Instance) {
 				Analytics.gua.sendEventHit ("pages", "LevelComplete " + levelNo, null, -1);
 			}
 		}
-		else if (actionn == LoadXML.LEVELFAIL_page) {
+		else if (action == LoadXML.LEVELFAIL_page) {
 			loadActions(LoadXML.LEVELFAILfs);
 			FlurryAndroid.logEvent("LevelFail "+levelNo);
 			if (Analytics.Instance) {
@@ -447,31 +447,31 @@ public class gameConfigs : MonoBehaviour {
 			}
 		}
 		else{
-			FlurryAndroid.logEvent("Action_"+actionn+"_"+levelNo);
+			FlurryAndroid.logEvent("Action_"+action+"_"+levelNo);
 			if (Analytics.Instance) {
-				Analytics.gua.sendEventHit ("Action ", actionn, null, -1);
+				Analytics.gua.sendEventHit ("Action ", action, null, -1);
 			}
 		}
 	}
 	/// <summary>
-	/// Reuses the fields k and actionn rather than locals, so the actionn field holds the last
+	/// Reuses the fields k and action rather than locals, so the action field holds the last
 	/// entry after the loop. Inside runActions, its parameter of the same name hides that field.
 	/// </summary>
 	void loadActions(List<string> allActions){
 		for (k=0; k<allActions.Count; k++) {
-			actionn = allActions [k];
-			Debug.Log ("unity Run Action****************" + actionn);
-			if (actionn == LoadXML.ACTION_Admob) {
+			action = allActions [k];
+			Debug.Log ("unity Run Action****************" + action);
+			if (action == LoadXML.ACTION_Admob) {
 					showAdMobAd ();
-			} else if (actionn == LoadXML.ACTION_Chart) {
+			} else if (action == LoadXML.ACTION_Chart) {
 					// Chartboost shows only once MenuPage.showedtimes exceeds 2 and the NoAds pref
 					// is not "true".
 					if (MenuPage.showedtimes > 2 && PlayerPrefs.GetString (gameEnum.NoAds) != "true") {
 						ChartboostAndroid.showInterstitial ("splash-screen");	
 					}
-			} else if (actionn == LoadXML.ACTION_Rate) {				
+			} else if (action == LoadXML.ACTION_Rate) {				
 						RateMe.askToRate(APP_ID, "Congratulationsss..", "Please rate Archery 3D and Play Next Level!", "Rate", null, "Cancle");
-			} else if (actionn == LoadXML.ACTION_Promo) {
+			} else if (action == LoadXML.ACTION_Promo) {
 					print ("can load Promo Img");
 
 					// Creates a new PromoSet instance each time this action runs.
