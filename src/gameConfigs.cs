@@ -16,7 +16,7 @@ public class gameConfigs : MonoBehaviour {
 	int k;
 	string action = string.Empty;
     public static int adMobsCount = 0;
-    public static float adshowenAt = -120;
+    public static float adShownAt = -120;
     public static float delaytoAdMobReq = 0;
     public static bool rated = false;
     public static bool backClicked = false;
@@ -337,19 +337,19 @@ public class gameConfigs : MonoBehaviour {
 	/// when the NoAds pref is not exactly "true".
 	/// </summary>
 	void showAdMobAd(){
-		// adshowenAt starts at -120, so a first call right after launch passes whenever AdmobTimer
+		// adShownAt starts at -120, so a first call right after launch passes whenever AdmobTimer
 		// is at most 120. If AdmobTimer is 60 and the last display was at 100, the next is allowed
 		// after 160.
-		if (Time.time > adshowenAt + LoadXML.AdmobTimer) {
+		if (Time.time > adShownAt + LoadXML.AdmobTimer) {
 			if(!(PlayerPrefs.GetString(gameEnum.NoAds)== "true")){
 			// adMobsCount also rises on the Chartboost branch. With AdmobMaxReq 3, counts 0 to 3
 			// use AdMob and count 4 onward use Chartboost.
 			if (adMobsCount > LoadXML.AdmobMaxReq){
-				// This branch leaves adshowenAt unchanged, so the timer check stays open for later
+				// This branch leaves adShownAt unchanged, so the timer check stays open for later
 				// calls.
 				ChartboostAndroid.showInterstitial( "splash-screen" );	
 			}else{
-				adshowenAt = Time.time;
+				adShownAt = Time.time;
 				AdMobAndroid.displayInterstital ();
 
 				if (Analytics.Instance)

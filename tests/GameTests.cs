@@ -94,7 +94,7 @@ public class GameTests {
 	public void AdMobAdsWaitForTheirTimerAndPastTheirCountGoToChartboost() {
 		StartGame();
 		gameConfigs.adMobsCount = LoadXML.AdmobMaxReq;
-		gameConfigs.adshowenAt = -120;
+		gameConfigs.adShownAt = -120;
 		gameConfigs.mee.runActions(LoadXML.INGAME_page, 1);
 		Assert.Equal(LoadXML.AdmobMaxReq, gameConfigs.adMobsCount);
 		PlayerPrefs.SetString(gameEnum.NoAds, "false");
@@ -102,10 +102,10 @@ public class GameTests {
 		gameConfigs.mee.runActions(LoadXML.INGAME_page, 1);
 		Assert.Equal(1, Count("AdMob displayInterstital\n"));
 		Assert.False(gameConfigs.AdMobReqDone);
-		gameConfigs.adshowenAt = Time.time - LoadXML.AdmobTimer;
+		gameConfigs.adShownAt = Time.time - LoadXML.AdmobTimer;
 		gameConfigs.mee.runActions(LoadXML.INGAME_page, 1);
 		Assert.Equal(LoadXML.AdmobMaxReq + 1, gameConfigs.adMobsCount);
-		gameConfigs.adshowenAt -= 1;
+		gameConfigs.adShownAt -= 1;
 		gameConfigs.mee.runActions(LoadXML.INGAME_page, 1);
 		Assert.Equal(1, Count("AdMob displayInterstital\n"));
 		Assert.Equal(1, Count("Chartboost showInterstitial"));
