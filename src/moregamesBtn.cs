@@ -6,9 +6,9 @@ public class moregamesBtn : MonoBehaviour {
 	GUITexture notification;
 	void Start(){
 		string newGames = PlayerPrefs.GetString("newgamename");
-		// IndexOf matches substrings, so a name contained in a stored entry counts as already
+		// Array.IndexOf compares whole '_'-separated entries, so only a stored entry counts as already
 		// seen.
-		if (PlayerPrefs.GetString("oldgames").IndexOf(LoadXML.newgamename) < 0 && newGames.IndexOf(LoadXML.newgamename)<0) {
+		if (System.Array.IndexOf(PlayerPrefs.GetString("oldgames").Split('_'), LoadXML.newgamename) < 0 && System.Array.IndexOf(newGames.Split('_'), LoadXML.newgamename)<0) {
 			PlayerPrefs.SetString("newgamename", newGames +"_" +LoadXML.newgamename);	
 		}
 		else{

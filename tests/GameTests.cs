@@ -160,6 +160,9 @@ public class GameTests {
 		Assert.Equal("newgms", PlayerPrefs.GetString("newgamename"));
 		Assert.EndsWith("_a_b_c_d_e_" + LoadXML.newgamename, PlayerPrefs.GetString("oldgames"));
 		Assert.True(WebViewTest.ismoreGamesShowing);
+		PlayerPrefs.SetString("oldgames", LoadXML.newgamename + "2");
+		OpenMenu();
+		Assert.Equal("m1", GameObject.Find("moregames").guiTexture.texture.name);
 	}
 
 	[Fact]
